@@ -16,7 +16,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj, float t = 0f)
 		{
-			if (obj is not null) Engine.doomed.TryAdd(obj, Time.time + t);
+			if (obj is not null) Engine.doomed[obj] = Math.Min(Engine.doomed.GetValueOrDefault(obj, float.MaxValue), Time.time + t);
 		}
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -158,8 +158,7 @@ namespace UnityEngine
 			{
 				if (d.Value > Time.time) continue;
 				doomed.Remove(d.Key);
-				d.Key.destroyed = true;
-				if (d.Key is GameObject go) { objects.Remove(go); go.components.ForEach(c => c.destroyed = true); }
+				Drop(d.Key);
 			}
 			if (loading)
 			{
@@ -172,9 +171,14 @@ namespace UnityEngine
 		/// <summary>Drops every object, as a new level does.</summary>
 		public static void Clear()
 		{
-			objects.ForEach(o => o.destroyed = true);
-			objects.Clear();
+			foreach (var o in objects.ToArray()) Drop(o);
 			doomed.Clear();
+		}
+
+		static void Drop(Object o)
+		{
+			o.destroyed = true;
+			if (o is GameObject go) { objects.Remove(go); go.components.ForEach(c => c.destroyed = true); }
 		}
 
 		static List<MonoBehaviour> Live()
