@@ -9,9 +9,10 @@ public class Pause : MonoBehaviour
 
     public void newGame()
     {
-        // Time.timeScale persists across scene loads, so a paused game must resume before the
-        // reload or the new scene starts frozen.
+        // Time.timeScale and AudioListener.volume persist across scene loads, so a paused, muted game
+        // must resume before the reload or the new scene starts frozen and silent.
         Time.timeScale = 1;
+        AudioListener.volume = 1;
         Application.LoadLevelAsync(Application.loadedLevelName);
 
 

@@ -20,10 +20,10 @@ public class TimeDown : MonoBehaviour {
 
 		// The timer starts at 10 by default, so the audio plays only on the first frame, before
 		// any time has elapsed.
-		timer -= Time.deltaTime;
 		if (timer >= 10.0f) {
 			source.Play();
 		}
+		timer -= Time.deltaTime;
 		if (timer <= 1.0f) {
 			panel3.SetActive(true);		
 		}

@@ -219,12 +219,13 @@ public class JobTests {
 		pause.Continue ();
 		Assert.Equal (1, Time.timeScale);
 		Time.timeScale = 0;
+		AudioListener.volume = 0;
 		var wood = Level.wood;
 		pause.newGame ();
 		pause.gameaa ();
 		pause.exit ();
 		Frames (0.25f);
-		Assert.Equal (1, Time.timeScale);
+		Assert.Equal ((1f, 1f), (Time.timeScale, AudioListener.volume));
 		Assert.NotSame (wood, Level.wood);
 		Assert.Equal (new[] { "LoadLevelAsync Level", "OpenURL https://play.google.com/store/apps/details?id=com.example.game&hl=ru", "Quit" }, Application.requests);
 	}
@@ -232,9 +233,13 @@ public class JobTests {
 	[Fact]
 	public void TimerCountsDownShowsPanelAdAndReloads () {
 		var td = Level.timer.GetComponent<TimeDown> ();
+		var sound = Level.timer.GetComponent<AudioSource> ();
+		sound.Stop ();
+		td.timer = 10;
+		Frames (0.25f);
+		Assert.True (sound.isPlaying);
 		td.timer = 10.5f;
 		Frames (0.25f);
-		Assert.True (Level.timer.GetComponent<AudioSource> ().isPlaying);
 		Assert.Equal (new[] { ("10", Color.green), ("10", Color.green) }, GUI.drawn);
 		Frames (9);
 		Assert.False (Level.panel3.activeSelf);
