@@ -4,7 +4,7 @@ public class DestroyObject : MonoBehaviour {
 
 	public GameObject myRoot;
 	public int ind;
-	private GameObject ob;
+	private GameObject spawned;
 	public GameObject pos;
 	
 	public bool human;
@@ -17,7 +17,7 @@ public class DestroyObject : MonoBehaviour {
 	void Start () {
 		// The spawned copy is what moves in the world; myRoot acts as a saved snapshot of its last
 		// position.
-		ob = Instantiate(myRoot,transform.position,transform.rotation) as GameObject;
+		spawned = Instantiate(myRoot,transform.position,transform.rotation);
 	
 		
 	}
@@ -27,7 +27,7 @@ public class DestroyObject : MonoBehaviour {
 	
 		if (ind == 0) {
 
-				pos.transform.position = new Vector3(ob.transform.transform.position.x,ob.transform.transform.position.y,ob.transform.transform.position.z);
+				pos.transform.position = spawned.transform.position;
 
 		}
 
@@ -41,11 +41,11 @@ public class DestroyObject : MonoBehaviour {
 		// State ind 0 means a live copy exists; going beyond clearDistance stores its pose, raised
 		// by 1 on y, and despawns it.
 		if(Vector3.Distance(pos.transform.position,AIContoller.manager.player.transform.position)>clearDistance&&ind==0){
-			Debug.Log(ob.transform.position);
-			myRoot.transform.position=new Vector3(ob.transform.position.x,ob.transform.position.y+1,ob.transform.position.z);
-			myRoot.transform.rotation=ob.transform.rotation;
+			Debug.Log(spawned.transform.position);
+			myRoot.transform.position=new Vector3(spawned.transform.position.x,spawned.transform.position.y+1,spawned.transform.position.z);
+			myRoot.transform.rotation=spawned.transform.rotation;
 			ind=1;
-			Destroy(ob);
+			Destroy(spawned);
 			if(human)
 				AIContoller.manager.currentHumans--;
 			if(vehicle)
@@ -56,7 +56,7 @@ public class DestroyObject : MonoBehaviour {
 		// State ind 1 means despawned; coming back within range respawns from the stored pose and
 		// restores the manager counts.
 		if (Vector3.Distance(pos.transform.position,AIContoller.manager.player.transform.position)<clearDistance&&ind==1) {
-						ob =Instantiate(myRoot,myRoot.transform.position,myRoot.transform.rotation) as GameObject;
+						spawned =Instantiate(myRoot,myRoot.transform.position,myRoot.transform.rotation);
 						ind=0;
 						if(human)
 							AIContoller.manager.currentHumans++;
