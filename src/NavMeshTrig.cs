@@ -5,7 +5,7 @@ public class NavMeshTrig : MonoBehaviour {
 	public GameObject kendani;
 	public GameObject player;
 	public int ind;
-	private bool yes;
+	private bool attacking;
 	public float time = 9;
 	public bool aa = true;
 		
@@ -49,11 +49,11 @@ public class NavMeshTrig : MonoBehaviour {
 		if (col.tag == "Player") {
 			ind=0;
 			// The run animation continues for 3 seconds after the player escapes.
-			StartCoroutine(run());
+			StartCoroutine(StopRunning());
 			source.enabled = false;		
 		}
 	}
-	IEnumerator run()
+	IEnumerator StopRunning()
 	{
 		yield return new WaitForSeconds(3);
 		kendani.GetComponent<Animator>().SetBool("run", false);
@@ -62,7 +62,7 @@ public class NavMeshTrig : MonoBehaviour {
 	/// <summary>
 	/// Pausing is delayed 5 seconds so the loss panel and sounds can appear first.
 	/// </summary>
-	IEnumerator audio()
+	IEnumerator MuteAndFreeze()
 	{
 		yield return new WaitForSeconds(5);
 		AudioListener.volume = 0;
@@ -79,7 +79,7 @@ public class NavMeshTrig : MonoBehaviour {
 		// Within 3 units the animal attacks and the loss countdown runs.
 		if (Vector3.Distance (player.transform.position, kendani.transform.position) < 3) {
 			anim.SetBool ("harcakum", true);
-			yes = true;
+			attacking = true;
 			slider.SetActive(true);
 		}
 
@@ -88,12 +88,12 @@ public class NavMeshTrig : MonoBehaviour {
 			anim.SetBool ("harcakum", false);
 			time = 9;
 		}
-		if (yes == true && Vector3.Distance (player.transform.position, kendani.transform.position) > 3) {
+		if (attacking == true && Vector3.Distance (player.transform.position, kendani.transform.position) > 3) {
 			slider.SetActive(false);
-			yes = false;
+			attacking = false;
 		}
 		// Setting aa to false freezes the countdown, as on the animal's death.
-		if (yes == true && aa == true) {
+		if (attacking == true && aa == true) {
 			time -= Time.deltaTime;
 		}
 		// This stays true every frame after expiry, so the coroutine starts again each frame.
@@ -101,7 +101,7 @@ public class NavMeshTrig : MonoBehaviour {
 			Losspanel.SetActive(true);
 			slider.SetActive(false);
 			MainPanel.SetActive(false);
-			StartCoroutine(audio());
+			StartCoroutine(MuteAndFreeze());
 		}
 
 
